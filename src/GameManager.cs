@@ -206,6 +206,14 @@ public class GameManager : MonoBehaviour
 
     }
 
+    void MoveSound()
+    {
+        if (GameData.GetSound() == 0)
+        {
+            AudioManager.instance.moveSound.GetComponent<AudioSource>().Play();
+        }
+    }
+
     void DeathParticles()
     {
         crackParticles.SetActive(false);
@@ -222,6 +230,7 @@ public class GameManager : MonoBehaviour
             player.transform.GetChild(GameData.GetCurrentPlayer()).gameObject.SetActive(true);
             GameData.SetLife(GameData.GetLife() - 1);
             life_text.text = string.Empty + GameData.GetLife();
+            life_T.text = string.Empty + GameData.GetLife();
             DeTweenGameOver();
         }
     }
@@ -243,10 +252,10 @@ public class GameManager : MonoBehaviour
         iTween.Hash("position", new Vector3(1244, 0, 0), "islocal", true, "time", 0.4, "easetype", iTween.EaseType.spring));
                 TweenGameOver();
                 // Tries the ad networks in order and shows at most one interstitial.
-                if (AdmobAd.instance.interstitial.IsLoaded())
+                if (AdmobAds.instance.interstitial.IsLoaded())
                 {
-                    AdmobAd.instance.interstitial.Show();
-                    AdmobAd.instance.ReloadAd();
+                    AdmobAds.instance.interstitial.Show();
+                    AdmobAds.instance.ReloadAd();
                 }
                 else if (InterstitialAdScene.instance.isLoaded)
                 {
@@ -266,10 +275,10 @@ public class GameManager : MonoBehaviour
         iTween.MoveTo(continuePage.gameObject,
        iTween.Hash("position", new Vector3(1244, 0, 0), "islocal", true, "time", 0.4, "easetype", iTween.EaseType.spring));
         TweenGameOver();
-        if (AdmobAd.instance.interstitial.IsLoaded())
+        if (AdmobAds.instance.interstitial.IsLoaded())
         {
-            AdmobAd.instance.interstitial.Show();
-            AdmobAd.instance.ReloadAd();
+            AdmobAds.instance.interstitial.Show();
+            AdmobAds.instance.ReloadAd();
         }
         else if (InterstitialAdScene.instance.isLoaded)
         {
@@ -295,10 +304,10 @@ public class GameManager : MonoBehaviour
     {
         // Loads scene index 9 before the ad is shown; the ad call still runs in this frame.
         SceneManager.LoadScene(9);
-        if (AdmobAd.instance.interstitial.IsLoaded())
+        if (AdmobAds.instance.interstitial.IsLoaded())
         {
-            AdmobAd.instance.interstitial.Show();
-            AdmobAd.instance.ReloadAd();
+            AdmobAds.instance.interstitial.Show();
+            AdmobAds.instance.ReloadAd();
         }
         else if (InterstitialAdScene.instance.isLoaded)
         {

@@ -21,10 +21,10 @@ public class LoadingSplashScreen : MonoBehaviour
 
     private void DisableSplashScreen()
     {
-        if (AdmobAd.instance.interstitial.IsLoaded())
+        if (AdmobAds.instance.interstitial.IsLoaded())
         {
-            AdmobAd.instance.interstitial.Show();
-            AdmobAd.instance.ReloadAd();
+            AdmobAds.instance.interstitial.Show();
+            AdmobAds.instance.ReloadAd();
         }
         else if (InterstitialAdScene.instance.isLoaded == true)
         {

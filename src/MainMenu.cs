@@ -367,6 +367,7 @@ public class MainMenu : MonoBehaviour
         if (AdmobAds.currenPage == "splashscreen")
         {
             FirstAd();
+            AdmobAds.currenPage = "menu";
         }
     }
     void FirstAd()
@@ -570,7 +571,7 @@ public class MainMenu : MonoBehaviour
     }
     public void WatchVideo()
     {
-        print("watchVideo");
+        WatchVideo_Banana();
     }
 
 
@@ -764,18 +765,21 @@ public class MainMenu : MonoBehaviour
     }
     public void UpdateAllKindOfScores()
     {
+        UpdateScores();
     }
 
     void MoveSound()
     {
         if (GameData.GetSound() == 0)
         {
+            AudioManager.instance.moveSound.GetComponent<AudioSource>().Play();
         }
     }
     public void buttonSound()
     {
         if (GameData.GetSound() == 0)
         {
+            AudioManager.instance.btnSound.GetComponent<AudioSource>().Play();
         }
     }
     public void JumpSound()
@@ -818,9 +822,9 @@ public class MainMenu : MonoBehaviour
     /// </summary>
     public void LoadAdmobVideos()
     {
-        if (AdmobAd.instance.rewardBasedVideo.IsLoaded())
+        if (AdmobAds.instance.rewardBasedVideo.IsLoaded())
         {
-            AdmobAd.instance.rewardBasedVideo.Show();
+            AdmobAds.instance.rewardBasedVideo.Show();
             print("first videoad");
         }
         else

@@ -55,6 +55,9 @@ public class unityads : MonoBehaviour {
                 }
                 else if (GameData.reward == "continue")
                 {
+                    // The crashed run resumes: the granted life is spent on the continue.
+                    GameData.SetLife(GameData.GetLife() + 1);
+                    GameManager.instance.ContinueDeTweenGameOver();
                 }
 
 
