@@ -36,7 +36,8 @@ public class GamePlayTests : Session
     [Fact]
     public void Every_ring_but_the_first_has_a_gap_by_its_twelfth_segment_also_when_recycled()
     {
-        for (int seed = 1; seed <= 20; seed++)
+        // With these seeds a ring draws no gap of its own: at the start (1231) or when recycled (161).
+        foreach (int seed in new[] { 1, 161, 1231 })
         {
             UnityEngine.Random.InitState(seed);
             Run("scene 8", "wait 0.05");

@@ -97,6 +97,8 @@ public class MenuTests : Session
     {
         Menu();
         GameData.SetBanana(60);
+        Run("click MainMenu.UpdateAllKindOfScores");
+        Assert.Equal("60", Text("banana_T"));
         GameData.SetCurrentPlayer(1);
         Run("click MainMenu.PurchasePalyer");
         Assert.Equal(10, GameData.GetBanana());
