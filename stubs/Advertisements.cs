@@ -19,8 +19,7 @@ namespace UnityEngine.Advertisements
         public static void Initialize(string gameId, bool testMode) => initialized = true;
         public static bool IsReady() => IsReady("video");
         public static bool IsReady(string placementId) => initialized && Application.internetReachability != NetworkReachability.NotReachable;
-        public static void Show() => Show("video");
-        public static void Show(string placementId) => Show(placementId, null);
+        public static void Show() => Show("video", null);
 
         public static void Show(string placementId, ShowOptions showOptions)
         {

@@ -1,6 +1,6 @@
 // Stand-in for the Audience Network plug-in's interstitial and rewarded video: not the ad network.
 // A load fills while the device is online and calls back with the first commit's delegate types;
-// showing writes a line on standard output, and a video reports complete before it closes.
+// showing writes a line on standard output, and a video reports complete.
 using System;
 using UnityEngine;
 
@@ -8,13 +8,12 @@ namespace AudienceNetwork
 {
     public class InterstitialAd
     {
-        public FBInterstitialAdBridgeCallback InterstitialAdDidLoad, InterstitialAdDidClose;
+        public FBInterstitialAdBridgeCallback InterstitialAdDidLoad;
         public FBInterstitialAdBridgeErrorCallback InterstitialAdDidFailWithError;
         bool loaded;
 
         public InterstitialAd(string placementId) { }
         public void Register(GameObject gameObject) { }
-        public bool IsValid() => loaded;
 
         public void LoadAd()
         {
@@ -22,25 +21,22 @@ namespace AudienceNetwork
             if (loaded) InterstitialAdDidLoad?.Invoke(); else InterstitialAdDidFailWithError?.Invoke("No fill");
         }
 
-        public bool Show()
+        public void Show()
         {
-            if (!loaded) return false;
+            if (!loaded) return;
             loaded = false;
             Console.WriteLine("Audience Network: interstitial shown");
-            InterstitialAdDidClose?.Invoke();
-            return true;
         }
     }
 
     public class RewardedVideoAd
     {
-        public FBRewardedVideoAdBridgeCallback RewardedVideoAdDidLoad, RewardedVideoAdComplete, RewardedVideoAdDidClose;
+        public FBRewardedVideoAdBridgeCallback RewardedVideoAdDidLoad, RewardedVideoAdComplete;
         public FBRewardedVideoAdBridgeErrorCallback RewardedVideoAdDidFailWithError;
         bool loaded;
 
         public RewardedVideoAd(string placementId) { }
         public void Register(GameObject gameObject) { }
-        public bool IsValid() => loaded;
 
         public void LoadAd()
         {
@@ -48,14 +44,12 @@ namespace AudienceNetwork
             if (loaded) RewardedVideoAdDidLoad?.Invoke(); else RewardedVideoAdDidFailWithError?.Invoke("No fill");
         }
 
-        public bool Show()
+        public void Show()
         {
-            if (!loaded) return false;
+            if (!loaded) return;
             loaded = false;
             Console.WriteLine("Audience Network: rewarded video shown");
             RewardedVideoAdComplete?.Invoke();
-            RewardedVideoAdDidClose?.Invoke();
-            return true;
         }
     }
 }

@@ -16,8 +16,6 @@ namespace GoogleMobileAds.Api
 
     public class Reward : EventArgs
     {
-        public string Type;
-        public double Amount;
     }
 
     public class InterstitialAd
@@ -52,7 +50,7 @@ namespace GoogleMobileAds.Api
             if (!loaded) return;
             loaded = false;
             Console.WriteLine("AdMob: rewarded video shown");
-            OnAdRewarded?.Invoke(this, new Reward { Type = "reward", Amount = 1 });
+            OnAdRewarded?.Invoke(this, new Reward());
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }

@@ -34,7 +34,6 @@ namespace UnityEngine
     public class Collision
     {
         public Collider collider;
-        public GameObject gameObject => collider?.gameObject;
     }
 
     public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }

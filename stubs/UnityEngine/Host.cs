@@ -91,9 +91,9 @@ namespace UnityEngine
         }
 
         // Sends a message to every active script that has it, as the mouse events are sent.
-        public static void Broadcast(string message, params object[] args)
+        public static void Broadcast(string message)
         {
-            foreach (MonoBehaviour m in components.OfType<MonoBehaviour>().Where(m => m.enabled && m.gameObject.activeInHierarchy).ToArray()) Send(m, message, args);
+            foreach (MonoBehaviour m in components.OfType<MonoBehaviour>().Where(m => m.enabled && m.gameObject.activeInHierarchy).ToArray()) Send(m, message);
         }
 
         public static void LoadPending()

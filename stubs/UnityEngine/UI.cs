@@ -20,6 +20,5 @@ namespace UnityEngine.UI
 
     public class Slider : Behaviour
     {
-        public float value;
     }
 }
