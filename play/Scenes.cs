@@ -30,6 +30,12 @@ public static class Scenes
         ads.AddComponent<InterstitialAdScene>();
         ads.AddComponent<RewardedVideoAdScene>();
         ads.AddComponent<unityads>();
+        // Kept for the whole run, like the ad object: built once here, in the scene loaded first.
+        var audio = Add<AudioManager>("AudioManager");
+        foreach (string sound in new[] { "BGM", "btnSound", "dimondSound", "powerSound", "moveSound", "crashSound" })
+        {
+            typeof(AudioManager).GetField(sound).SetValue(audio, Add<AudioSource>(sound, audio.gameObject).gameObject);
+        }
         var splash = Add<LoadingSplashScreen>("LoadingSplashScreen");
         splash.splashScreenTime = 3;
         splash.platformRotateSpeed = 30;
@@ -75,12 +81,6 @@ public static class Scenes
         menu.endColor = Colors(5);
         Wire(menu, canvas);
 
-        var audio = Add<AudioManager>("AudioManager");
-        foreach (string sound in new[] { "BGM", "btnSound", "dimondSound", "powerSound", "moveSound", "crashSound" })
-        {
-            typeof(AudioManager).GetField(sound).SetValue(audio, Add<AudioSource>(sound, audio.gameObject).gameObject);
-        }
-
         GameObject ball = Obj("Ball", null, 0, 3);
         ball.AddComponent<Rigidbody>();
         ball.AddComponent<Animator>();
@@ -121,7 +121,12 @@ public static class Scenes
 
         GameObject player = Obj("Player", null, 0, 2);
         player.AddComponent<BoxCollider>();
-        for (int i = 0; i < 6; i++) Add<Animator>("model" + i, player).gameObject.SetActive(false);
+        for (int i = 0; i < 6; i++)
+        {
+            GameObject model = Add<Animator>("model" + i, player).gameObject;
+            model.AddComponent<RotateBall>();
+            model.SetActive(false);
+        }
         var ball = player.AddComponent<PlayerController>();
         ball.fallGravety = 0.5f;
         ball.timee = 1;

@@ -482,6 +482,7 @@ public class GameManager : MonoBehaviour
     }
     public void Yes()
     {
+        Time.timeScale = 1;
         Application.LoadLevel(7);
         admobdemo.instance.RemoveNative();
     }

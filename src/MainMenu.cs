@@ -267,7 +267,7 @@ public class MainMenu : MonoBehaviour
     /// </summary>
     public void PurchasePalyer()
     {
-        if (playerPrices[GameData.GetCurrentPlayer()] < GameData.GetBanana())
+        if (playerPrices[GameData.GetCurrentPlayer()] <= GameData.GetBanana())
         {
             GameData.SetBanana(GameData.GetBanana() - playerPrices[GameData.GetCurrentPlayer()]);
             GameData.SetPlayerLock(GameData.GetCurrentPlayer());

@@ -19,7 +19,10 @@ public class GamePlayTests : Session
         Assert.All(Rings(1), r => Assert.True(r.enabled));
         Run("wait 1");
         Assert.Equal(2, Find("Player").transform.position.y);
-        Run("tap", "wait 2");
+        float spin = Find("Player/model0").transform.eulerAngles.x;
+        Run("tap", "wait 0.5");
+        Assert.NotEqual(spin, Find("Player/model0").transform.eulerAngles.x);
+        Run("wait 1.5");
         Assert.All(Rings(1), r => Assert.False(r.enabled));
         Assert.False(Find("tapToPlay").activeSelf);
         Assert.Equal(50, Ball.JumpVal);
@@ -260,8 +263,16 @@ public class GamePlayTests : Session
         Assert.True(Find("offlinenative").activeSelf);
         Assert.False(Find("exitpop").activeSelf);
         Assert.Contains("OpenURL", Run("click GameManager.Install"));
-        Run("click GameManager.Yes");
+    }
+
+    [Fact]
+    public void Pause_yes_opens_a_menu_whose_buttons_unlock()
+    {
+        Play();
+        Run("key Escape", "click GameManager.Yes", "wait 3.5");
         Assert.Equal(7, SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(Vector3.zero, At("tweenLife"));
+        Assert.True(Find("tweenShare/image").GetComponent<RawImage>().raycastTarget);
     }
 
     [Fact]

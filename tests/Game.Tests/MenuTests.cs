@@ -56,13 +56,17 @@ public class MenuTests : Session
     [Fact]
     public void Menu_shows_the_saved_music_and_sound_settings_and_keeps_music_off()
     {
-        Menu();
         GameData.SetMusic(1);
         GameData.SetSound(1);
-        Run("scene 7", "wait 0.1");
+        Game.Start();
+        Menu();
         Assert.False(AudioManager.instance.BGM.activeSelf);
         Assert.Equal("off", Texture("YesnoBtnObj_Music"));
         Assert.Equal("off", Texture("YesnoBtnObj_Sound"));
+
+        Run("click MainMenu.OnClickMusicOnOff", "click MainMenu.OnClickPlay", "wait 0.1", "click GameManager.Home", "wait 0.1");
+        Run("click MainMenu.OnClickMusicOnOff");
+        Assert.DoesNotContain(Host.SceneObjects, g => g.name == "BGM" && g.activeInHierarchy);
     }
 
     [Fact]
@@ -96,13 +100,13 @@ public class MenuTests : Session
     public void Buying_a_player_spends_bananas_or_opens_the_not_enough_pop_up_whose_video_gives_bananas()
     {
         Menu();
-        GameData.SetBanana(60);
+        GameData.SetBanana(50);
         Run("click MainMenu.UpdateAllKindOfScores");
-        Assert.Equal("60", Text("banana_T"));
+        Assert.Equal("50", Text("banana_T"));
         GameData.SetCurrentPlayer(1);
         Run("click MainMenu.PurchasePalyer");
-        Assert.Equal(10, GameData.GetBanana());
-        Assert.Equal("10", Text("banana_T"));
+        Assert.Equal(0, GameData.GetBanana());
+        Assert.Equal("0", Text("banana_T"));
         Assert.Equal(1, GameData.GetPlayerLock(1));
         Assert.True(Find("selectBtn").activeSelf);
 
@@ -112,7 +116,7 @@ public class MenuTests : Session
         Assert.Equal(1, Scale("tweenBg"));
         string output = Run("click MainMenu.WatchVideo");
         Assert.Contains("AdMob: rewarded video shown", output);
-        Assert.Equal("15", Text("banana_T"));
+        Assert.Equal("5", Text("banana_T"));
         Run("click MainMenu.ClosePopUp", "wait 0.3");
         Assert.Equal(0, Scale("tweenBg"));
         Assert.True(Find("player5").activeSelf);
