@@ -94,7 +94,7 @@ public class GameManager : MonoBehaviour
     private void Update()
     {
 
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             // Freezes the game before either exit popup appears.
             Time.timeScale = 0;
@@ -150,8 +150,8 @@ public class GameManager : MonoBehaviour
 
     public void GameOver()
     {
-        // fg guards against a second countdown if GameOver is called again; it is never reset
-        // here, so only a scene reload allows another.
+        // fg guards against a second countdown if GameOver is called again; it is reset when the
+        // run continues, so the next crash counts down again.
         if (fg == 0)
         {
             fg = 1;
@@ -224,6 +224,11 @@ public class GameManager : MonoBehaviour
         // Continuing needs at least one life and uses one; with zero lives nothing happens.
         if (GameData.GetLife() > 0)
         {
+            // The run resumes: the countdown stops and the continue page slides off.
+            StopAllCoroutines();
+            fg = 0;
+            iTween.MoveTo(continuePage.gameObject,
+       iTween.Hash("position", new Vector3(1244, 0, 0), "islocal", true, "time", 0.4, "easetype", iTween.EaseType.spring));
             tapToPlay.SetActive(true);
             // The child index is the selected player, so player children must be ordered to match
             // the stored player numbers.
@@ -272,6 +277,8 @@ public class GameManager : MonoBehaviour
 
     public void Nothanks()
     {
+        // Declining does what the countdown does at 0, so the countdown stops here.
+        StopAllCoroutines();
         iTween.MoveTo(continuePage.gameObject,
        iTween.Hash("position", new Vector3(1244, 0, 0), "islocal", true, "time", 0.4, "easetype", iTween.EaseType.spring));
         TweenGameOver();
@@ -459,8 +466,8 @@ public class GameManager : MonoBehaviour
             case ShowResult.Finished:
           
                 Debug.Log("The ad was successfully shown.");
-                // A finished video only refreshes the HUD here; the life count itself is not
-                // changed.
+                // A finished video grants the continue as unityads grants every reward.
+                unityads.instance.HandleShowResult(result);
                 UpdateScores();
                 break;
             case ShowResult.Skipped:

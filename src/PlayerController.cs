@@ -89,7 +89,7 @@ public class PlayerController : MonoBehaviour
             }
             if (powerSpeed != 0)
             {
-                powerSpeed -= 0.2f;
+                powerSpeed = Mathf.Max(powerSpeed - 0.2f, 0);
                 moveUV += 0.01f;
                 print("Power" + powerSpeed);
             }
@@ -202,7 +202,7 @@ public class PlayerController : MonoBehaviour
             }
         }
         // The pickup's parent is hidden so it cannot trigger twice. A second pickup before 5 s
-        // schedules another SetOffPower.
+        // starts its own 5 s.
         if (other.tag == "Power")
         {
             isInPower = 1;
@@ -211,6 +211,7 @@ public class PlayerController : MonoBehaviour
             GameManager.instance.powerProgress.gameObject.SetActive(true);
             GameManager.instance.powerProgress.transform.GetChild(1).GetComponent<Image>().fillAmount = 1;
             other.transform.parent.gameObject.SetActive(false);
+            CancelInvoke("SetOffPower");
             Invoke("SetOffPower", 5f);
             AudioManager.instance.powerSound.GetComponent<AudioSource>().Play();
         }
@@ -218,7 +219,6 @@ public class PlayerController : MonoBehaviour
         // counts once.
         if (other.tag == "Banana")
         {
-            GameManager.instance.bananaScore += 5;
             // add banannas to gameData
             GameData.SetBanana(GameData.GetBanana() + 5);
             //added banana to score

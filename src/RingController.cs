@@ -88,6 +88,7 @@ public class RingController : MonoBehaviour
         transform.tag = "Save";
         transform.GetComponent<MeshRenderer>().material = normalColor;
         transform.GetComponent<MeshRenderer>().enabled = true;
+        transform.GetChild(0).GetComponent<MeshRenderer>().enabled = true;
     }
 
     // Update is called once per frame

@@ -26,6 +26,7 @@ namespace UnityEngine
         public static bool mouseDown;
         public static float mouseX;
         public static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        internal static HashSet<KeyCode> keysBefore = new HashSet<KeyCode>();
         public static readonly Dictionary<string, string> secureSettings = new Dictionary<string, string>();
         public static bool quit;
         public static string prefsPath = Environment.GetEnvironmentVariable("PLAYERPREFS") ?? "playerprefs.txt";
@@ -62,6 +63,7 @@ namespace UnityEngine
             mouseDown = false;
             mouseX = 0;
             keys.Clear();
+            keysBefore.Clear();
             secureSettings.Clear();
             quit = false;
             Application.platform = RuntimePlatform.LinuxPlayer;
@@ -82,6 +84,7 @@ namespace UnityEngine
             foreach (Action tick in tickers.ToArray()) tick();
             RunTimers();
             Each("LateUpdate");
+            keysBefore = new HashSet<KeyCode>(keys);
             LoadPending();
         }
 

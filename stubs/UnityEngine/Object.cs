@@ -236,6 +236,7 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) => Host.timers.Add(new Host.Timer { owner = this, method = methodName, due = Host.time + time });
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Host.timers.Add(new Host.Timer { owner = this, method = methodName, due = Host.time + time, repeat = repeatRate });
+        public void CancelInvoke(string methodName) => Host.timers.RemoveAll(t => t.owner == this && t.method == methodName);
 
         // Runs at once up to its first yield, then on the frames and times it waits for.
         public Coroutine StartCoroutine(IEnumerator routine)
@@ -244,6 +245,8 @@ namespace UnityEngine
             if (c.Step()) Host.routines.Add(c);
             return c;
         }
+
+        public void StopAllCoroutines() => Host.routines.RemoveAll(c => c.owner == this);
 
         public static void print(object message) => Debug.Log(message);
     }

@@ -56,6 +56,7 @@ namespace UnityEngine
         public const float Deg2Rad = (float)(Math.PI / 180);
         public const float Rad2Deg = (float)(180 / Math.PI);
         public static float Clamp01(float value) => value < 0 ? 0 : value > 1 ? 1 : value;
+        public static float Max(float a, float b) => a > b ? a : b;
     }
 
     public static class Random
@@ -77,7 +78,8 @@ namespace UnityEngine
     public static class Input
     {
         public static bool GetMouseButtonDown(int button) => button == 0 && Host.mouseDown;
-        public static bool GetKey(KeyCode key) => Host.keys.Contains(key);
+        // True only in the frame the key goes down, not while it is held.
+        public static bool GetKeyDown(KeyCode key) => Host.keys.Contains(key) && !Host.keysBefore.Contains(key);
         public static float GetAxis(string axisName) => axisName == "Mouse X" ? Host.mouseX : 0;
     }
 

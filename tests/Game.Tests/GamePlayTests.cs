@@ -106,7 +106,10 @@ public class GamePlayTests : Session
         Assert.Equal(0.8f, Find("powerProgress/bar").GetComponent<Image>().fillAmount, 2);
         Assert.DoesNotContain("Vibrate", Run("trigger Player " + Segment(2, true)));
         Assert.True(Ball.playerFall);
-        Run("wait 4.1");
+        Run("wait 3.5");
+        Assert.Equal(1, Ball.isInPower);
+        Assert.Equal(0, Ball.powerSpeed);
+        Run("wait 0.6");
         Assert.Equal(0, Ball.isInPower);
         Assert.Equal(0, Ball.powerSpeed);
         Assert.False(Find("powerProgress").activeSelf);
@@ -122,6 +125,7 @@ public class GamePlayTests : Session
         Run("trigger PullPlatforms Platform2");
         Assert.Equal(-240, Find("Platform2").transform.position.y);
         Assert.Equal(12, Find("Platform2/wheel").GetComponent<WheelHandler>().checkGap);
+        Assert.All(Rings(2), r => Assert.Equal(r.enabled, r.transform.GetChild(0).GetComponent<MeshRenderer>().enabled));
         Assert.True(Find("Platform2/coins/banana_coin").GetComponent<MeshRenderer>().enabled);
         Assert.True(Find("Platform2/coins/banana_coin").GetComponent<BoxCollider>().enabled);
         Assert.NotEqual(yaw, Find("Platform2/coins").transform.eulerAngles.y);
@@ -164,14 +168,19 @@ public class GamePlayTests : Session
         Assert.Equal("2", Text("life_text"));
         Assert.True(Find("tapToPlay").activeSelf);
         Assert.True(Find("Player/model0").activeSelf);
-        Run("tap", "wait 0.1");
+        Run("tap", "wait 0.5");
         Assert.True(Ball.playerFall);
+        Assert.Equal(1244, At("continuePage").x);
+        Assert.DoesNotContain("shown", Run("wait 6"));
+        Assert.Equal(-1600, At("tweenScore").x);
 
-        Run("trigger Player " + Segment(3, true));
+        Run("trigger Player " + Segment(3, true), "wait 1.1");
+        Assert.Equal(0, At("continuePage").x);
         GameData.SetLife(0);
         Run("click GameManager.ContinueDeTweenGameOver");
         Assert.False(Find("tapToPlay").activeSelf);
         Assert.False(Find("Player/model0").activeSelf);
+        Assert.Single(Run("click GameManager.Nothanks", "wait 6").Split('\n'), l => l.EndsWith("shown"));
     }
 
     [Fact]
@@ -184,7 +193,11 @@ public class GamePlayTests : Session
         Assert.True(Find("Player/model0").activeSelf);
         Assert.Contains("AdMob: rewarded video shown", Run("click GameManager.Watchvideo"));
         Assert.Equal(3, GameData.GetLife());
-        Assert.Contains("Unity Ads: video shown", Run("online", "click GameManager.Watchvideo"));
+        Run("tap", "wait 0.1", "trigger Player " + Segment(3, true), "wait 1.1");
+        Assert.Contains("Unity Ads: video shown", Run("online", "click GameManager.Watchvideo", "wait 0.5"));
+        Assert.Equal(3, GameData.GetLife());
+        Assert.True(Find("tapToPlay").activeSelf);
+        Assert.Equal(1244, At("continuePage").x);
         GameManager before = GameManager.instance;
         Assert.Contains("scene GamePlay", Run("offline", "click GameManager.Watchvideo", "wait 0.1"));
         Assert.NotSame(before, GameManager.instance);
