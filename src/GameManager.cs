@@ -158,7 +158,7 @@ public class GameManager : MonoBehaviour
             iTween.MoveTo(continuePage.gameObject,
         iTween.Hash("position", new Vector3(0, 0, 0), "islocal", true, "time", 0.4, "easetype", iTween.EaseType.spring));
             print("afafafafa" + fg);
-            StartCoroutine(MyCoroutine(1));
+            StartCoroutine(ContinueCountdown(1));
         }
 
         // Children 1 and 2 of tweenScore must be Text components for the score and best score.
@@ -240,7 +240,7 @@ public class GameManager : MonoBehaviour
         }
     }
 
-    IEnumerator MyCoroutine(int target)
+    IEnumerator ContinueCountdown(int target)
     {
         // Counts 5 down to 0, one second per step, so the continue page closes about 6 seconds
         // after game over.
