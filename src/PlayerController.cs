@@ -186,19 +186,17 @@ public class PlayerController : MonoBehaviour
         // score is saved as soon as it is beaten.
         if (other.tag == "score")
         {
+            GameManager.instance.score++;
+            GameManager.instance.countPlatform++;
+            if (GameManager.instance.countPlatform == GameManager.instance.activePower)
             {
-                GameManager.instance.score++;
-                GameManager.instance.countPlatform++;
-                if (GameManager.instance.countPlatform == GameManager.instance.activePower)
-                {
-                    GameManager.instance.countPlatform = 0;
-                    GameManager.instance.SetPowerEnable();
-                }
-                GameManager.instance.score_T.text = string.Empty + GameManager.instance.score;
-                if (GameManager.instance.score > GameData.GetBestScore())
-                {
-                    GameData.SetBestScore(GameManager.instance.score);
-                }
+                GameManager.instance.countPlatform = 0;
+                GameManager.instance.SetPowerEnable();
+            }
+            GameManager.instance.score_T.text = string.Empty + GameManager.instance.score;
+            if (GameManager.instance.score > GameData.GetBestScore())
+            {
+                GameData.SetBestScore(GameManager.instance.score);
             }
         }
         // The pickup's parent is hidden so it cannot trigger twice. A second pickup before 5 s

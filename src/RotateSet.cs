@@ -44,14 +44,12 @@ public class RotateSet : MonoBehaviour
             // firstTouch makes this run only once per platform.
             if (firstTouch == 0)
             {
+                foreach (RingController r in mleafHandler_1)
                 {
-                    foreach (RingController r in mleafHandler_1)
+                    if (r.firstring == 1)
                     {
-                        if (r.firstring == 1)
-                        {
-                            GameManager.instance.tapToPlay.SetActive(false);
-                            r.transform.GetComponent<MeshRenderer>().enabled = false;
-                        }
+                        GameManager.instance.tapToPlay.SetActive(false);
+                        r.transform.GetComponent<MeshRenderer>().enabled = false;
                     }
                 }
                 firstTouch = 1;
