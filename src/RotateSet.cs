@@ -16,7 +16,7 @@ public class RotateSet : MonoBehaviour
     int rotateVal;
     public int firstTouch;
     public LeafsHandler[] mleafHandler;
-    public RingController[] mleafHandler_1;
+    public RingController[] mRings;
     public int mLeafNo;
     public int rotateTouch;
     public bool DiamondAvailable;
@@ -35,7 +35,7 @@ public class RotateSet : MonoBehaviour
     }
     void Start()
     {
-        mleafHandler_1 = GetComponentsInChildren<RingController>();
+        mRings = GetComponentsInChildren<RingController>();
     }
     void Update()
     {
@@ -44,7 +44,7 @@ public class RotateSet : MonoBehaviour
             // firstTouch makes this run only once per platform.
             if (firstTouch == 0)
             {
-                foreach (RingController r in mleafHandler_1)
+                foreach (RingController r in mRings)
                 {
                     if (r.firstring == 1)
                     {
