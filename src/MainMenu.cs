@@ -41,7 +41,7 @@ public class MainMenu : MonoBehaviour
     public GameObject tweenOPBackground, tweenOPMusic, tweenOPSound, tweenAd1Sound, tweenAd2Sound, tweenAd3Sound, tweenOPBackBtn;
     public GameObject YesnoBtnObj_Music, YesnoBtnObj_Sound;
     public Texture[] YesnoBtnTextures;
-    int soundFg, musicFb;
+    int soundFg, musicFg;
     public GameObject backGroundMusic;
 
     [Header("PopUpPage")]
@@ -349,7 +349,7 @@ public class MainMenu : MonoBehaviour
         // The local flags mirror the stored settings so the toggle handlers know which state to
         // flip from.
         soundFg = GameData.GetSound();
-        musicFb = GameData.GetMusic();
+        musicFg = GameData.GetMusic();
 
 
         if (GameData.GetSound() == 1)
@@ -509,19 +509,19 @@ public class MainMenu : MonoBehaviour
     /// </summary>
     public void OnClickMusicOnOff()
     {
-        if (musicFb == 0)
+        if (musicFg == 0)
         {
             YesnoBtnObj_Music.GetComponent<RawImage>().texture = YesnoBtnTextures[0];
             GameData.SetMusic(1);
             AudioManager.instance.BGM.SetActive(false);
-            musicFb = 1;
+            musicFg = 1;
         }
-        else if (musicFb == 1)
+        else if (musicFg == 1)
         {
             YesnoBtnObj_Music.GetComponent<RawImage>().texture = YesnoBtnTextures[1];
             GameData.SetMusic(0);
             AudioManager.instance.BGM.SetActive(true);
-            musicFb = 0;
+            musicFg = 0;
         }
     }
 
