@@ -65,18 +65,18 @@ public class ContinueGame : MonoBehaviour {
     {
         // Slides off to x 1244, then SetContinueObjectFalse hides the page. DetweenContinue slides
         // without hiding.
-        iTween.MoveTo(gameObject.transform.gameObject, iTween.Hash("position", new Vector3(1244, 0, 0), "islocal", true, "time", 0.4, "easetype", iTween.EaseType.spring, "oncomplete", "SetContinueObjectFalse", "oncompletetarget", gameObject));
+        iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(1244, 0, 0), "islocal", true, "time", 0.4, "easetype", iTween.EaseType.spring, "oncomplete", "SetContinueObjectFalse", "oncompletetarget", gameObject));
     }
 
     public void DetweenContinue()
     {
-        iTween.MoveTo(gameObject.transform.gameObject, iTween.Hash("position", new Vector3(1244, 0, 0), "islocal", true, "time", 0.4, "easetype", iTween.EaseType.spring));
+        iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(1244, 0, 0), "islocal", true, "time", 0.4, "easetype", iTween.EaseType.spring));
     }
 
     public void SetContinueObjectFalse()
     {      
         AdmobAds.instance.FullScreenAds();
-        gameObject.transform.gameObject.SetActive(false);
+        gameObject.SetActive(false);
     }
 
     public void Watchvideo()

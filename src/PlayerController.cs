@@ -103,11 +103,11 @@ public class PlayerController : MonoBehaviour
                     jumpAnim = false;
                     if (SceneManager.GetActiveScene().name != "MainMenu")
                     {
-                        transform.GetChild(GameData.GetCurrentPlayer()).transform.GetComponent<Animator>().SetTrigger("jump");
+                        transform.GetChild(GameData.GetCurrentPlayer()).GetComponent<Animator>().SetTrigger("jump");
                     }
                     else if (SceneManager.GetActiveScene().name == "MainMenu")
                     {
-                        transform.GetChild(0).transform.GetComponent<Animator>().SetTrigger("jump");
+                        transform.GetChild(0).GetComponent<Animator>().SetTrigger("jump");
                     }
                 }
             }

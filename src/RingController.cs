@@ -17,10 +17,10 @@ public class RingController : MonoBehaviour
         // Here gap is drawn from 0..4, so only 1 and 3 open a segment. SetColour draws 0..11,
         // where 1, 3, 7 and 10 all do.
         int gap = Random.Range(0, 5);
-        transform.parent.transform.parent.GetComponent<WheelHandler>().checkGap = transform.parent.transform.parent.GetComponent<WheelHandler>().checkGap + 1;
+        transform.parent.parent.GetComponent<WheelHandler>().checkGap = transform.parent.parent.GetComponent<WheelHandler>().checkGap + 1;
         // If the twelfth segment is reached with no gap yet, one is forced. This relies on
         // checkGap starting at zero.
-        if (transform.parent.transform.parent.GetComponent<WheelHandler>().checkGap == 12 && transform.parent.transform.parent.GetComponent<WheelHandler>().notFountGap == 0)
+        if (transform.parent.parent.GetComponent<WheelHandler>().checkGap == 12 && transform.parent.parent.GetComponent<WheelHandler>().notFountGap == 0)
         {
             gap = 1;
         }
@@ -30,7 +30,7 @@ public class RingController : MonoBehaviour
         {
             if (gap == 1 || gap == 3 || gap == 7 || gap == 10)
             {
-                transform.parent.transform.parent.GetComponent<WheelHandler>().notFountGap = 1;
+                transform.parent.parent.GetComponent<WheelHandler>().notFountGap = 1;
                 transform.GetComponent<MeshRenderer>().enabled = false;
                 transform.GetChild(0).GetComponent<MeshRenderer>().enabled = false;
                 transform.tag = "Save";
@@ -45,7 +45,7 @@ public class RingController : MonoBehaviour
             {
                 if (transform.GetComponent<MeshRenderer>().enabled == true)
                 {
-                    transform.parent.transform.parent.GetComponent<WheelHandler>().notFountGap = 1;
+                    transform.parent.parent.GetComponent<WheelHandler>().notFountGap = 1;
                     transform.GetComponent<MeshRenderer>().enabled = false;
                     transform.GetChild(0).GetComponent<MeshRenderer>().enabled = false;
                     transform.tag = "Save";
@@ -58,14 +58,14 @@ public class RingController : MonoBehaviour
         Reset();
         int rand = Random.Range(0, 5);
         int gap = Random.Range(0, 12);
-        transform.parent.transform.parent.GetComponent<WheelHandler>().checkGap = transform.parent.transform.parent.GetComponent<WheelHandler>().checkGap + 1;
-        if (transform.parent.transform.parent.GetComponent<WheelHandler>().checkGap == 12 && transform.parent.transform.parent.GetComponent<WheelHandler>().notFountGap == 0)
+        transform.parent.parent.GetComponent<WheelHandler>().checkGap = transform.parent.parent.GetComponent<WheelHandler>().checkGap + 1;
+        if (transform.parent.parent.GetComponent<WheelHandler>().checkGap == 12 && transform.parent.parent.GetComponent<WheelHandler>().notFountGap == 0)
         {
             gap = 1;
         }
         if (gap == 1 || gap == 3 || gap == 7 || gap == 10)
         {
-            transform.parent.transform.parent.GetComponent<WheelHandler>().notFountGap = 1;
+            transform.parent.parent.GetComponent<WheelHandler>().notFountGap = 1;
             transform.GetComponent<MeshRenderer>().enabled = false;
             transform.GetChild(0).GetComponent<MeshRenderer>().enabled = false;
             transform.tag = "Save";
@@ -75,7 +75,7 @@ public class RingController : MonoBehaviour
         {
             if (transform.GetComponent<MeshRenderer>().enabled == true)
             {
-                transform.parent.transform.parent.GetComponent<WheelHandler>().notFountGap = 1;
+                transform.parent.parent.GetComponent<WheelHandler>().notFountGap = 1;
                 transform.GetComponent<MeshRenderer>().enabled = false;
                 transform.GetChild(0).GetComponent<MeshRenderer>().enabled = false;
                 transform.tag = "Save";
