@@ -12,10 +12,6 @@ public class HelixContoller : MonoBehaviour {
     int startPointGap;
     int EndPointGap;
     public bool twoGapIn;
-    public HelixContoller()
-    {       
-     
-    }
 	// Use this for initialization
 	public void Start () {
         // The start falls in 0 to 29-(maxGap+minGap). With minGap 3 and maxGap 6 that is 0..20,
